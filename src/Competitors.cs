@@ -7,9 +7,8 @@ public class Competitors : MonoBehaviour
 
     private void Start()
     {
-        // The upper bound is re-rolled on every pass, so the rival count is not uniform over 2 to
-        // 8.
-        for(int i = 0; i < Random.Range(2, 9); i++)
+        int count = Random.Range(2, 9);
+        for(int i = 0; i < count; i++)
         {
             // Spawns rivals in a narrow strip near the start line at a fixed height.
             Vector3 randomPosition = new Vector3(Random.Range(-0.4f, 0.4f), 0.209f, Random.Range(2.95f, 3.2f));
