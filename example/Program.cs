@@ -8,10 +8,6 @@ using UnityEngine.UI;
 
 AnaMenu menu = new GameObject().AddComponent<AnaMenu>();
 menu.OynaButon();
-if (SceneManager.GetActiveScene().name != "SampleScene")
-{
-    return;
-}
 Screen.width = 1920;
 Screen.height = 1080;
 GameObject camera = Place("MainCamera", 0, 10, 4.5f);
@@ -20,7 +16,7 @@ camera.AddComponent<Camera>();
 LineRenderer line = camera.AddComponent<LineRenderer>();
 camera.AddComponent<Drawing>();
 GameObject background = new();
-background.AddComponent<SpriteRenderer>().size = new() { x = 1, y = 1 };
+background.AddComponent<SpriteRenderer>().size = new() { x = 1 };
 background.AddComponent<TamEkran>();
 GameObject ground = Place("Platform", 0, -0.5f, 4);
 ground.transform.localScale = new(4, 1, 10);
@@ -50,7 +46,7 @@ Set(Set(Place("Untagged", -3, 0, 5).AddComponent<HorizontalObstacle>(), "speed",
 GameObject[] course = Scene();
 Array.ForEach(course, o => o.SendMessage("Start"));
 Array.ForEach(Scene().Except(course).ToArray(), o => o.SendMessage("Start"));
-Console.WriteLine($"Rivals: {Scene().Count(o => o.tag == "Opponent")}");
+Console.WriteLine($"Scene: {SceneManager.GetActiveScene().name}; rivals: {Scene().Count(o => o.tag == "Opponent")}");
 Input.axes["Vertical"] = 1;
 Input.keys.Add(KeyCode.W);
 Input.buttons.Add("Fire1");
@@ -87,7 +83,7 @@ GameObject[] Scene() => UnityEngine.Object.FindObjectsOfType<GameObject>().Where
 
 static GameObject Place(string tag, float x, float y, float z)
 {
-    GameObject placed = new GameObject { tag = tag };
+    GameObject placed = new() { tag = tag };
     placed.transform.position = new(x, y, z);
     return placed;
 }

@@ -6,6 +6,7 @@ public class Drawing : MonoBehaviour
     private List<Vector3> points = new List<Vector3>();
     private LineRenderer lineRenderer;
     private Camera camera;
+    private bool clearPressed;
 
     private void Start()
     {
@@ -13,18 +14,22 @@ public class Drawing : MonoBehaviour
         camera = Camera.main;
     }
 
-    /// <summary>
-    /// Input is polled in FixedUpdate, so a short Fire2 press can be missed between physics steps.
-    /// </summary>
+    private void Update()
+    {
+        clearPressed |= Input.GetButtonDown("Fire2");
+    }
+
     private void FixedUpdate()
     {
         if (Input.GetButton("Fire1"))
         {
             Draw();
         }
-        if (Input.GetButtonDown("Fire2"))
+        if (clearPressed)
         {
             points.Clear();
+            lineRenderer.positionCount = 0;
+            clearPressed = false;
         }
     }
 

@@ -12,6 +12,7 @@ public class Karakterhareket : MonoBehaviour
     float donmeX = 60;
     bool ziplama = false;
     bool hareket;
+    bool jumpPressed;
     Vector3 move;
     public bool Hareket { get => hareket; set => hareket = value; }
 
@@ -21,6 +22,11 @@ public class Karakterhareket : MonoBehaviour
         animator = GetComponent<Animator>();
         ziplama = true;
         hareket = true;
+    }
+
+    private void Update()
+    {
+        jumpPressed |= Input.GetButtonDown("Jump");
     }
 
     private void FixedUpdate()
@@ -52,7 +58,7 @@ public class Karakterhareket : MonoBehaviour
 
             // ziplama is cleared after a jump and set again only on touching a platform or a
             // rotating obstacle, so no second jump mid-air.
-            if (Input.GetButtonDown("Jump") && ziplama == true)
+            if (jumpPressed && ziplama == true)
             {
 
                 animator.SetBool("jump", true);
@@ -63,6 +69,7 @@ public class Karakterhareket : MonoBehaviour
             {
                 animator.SetBool("jump", false);
             }
+            jumpPressed = false;
         }
         
         

@@ -1,4 +1,4 @@
-// A plain stand-in for the Unity engine: only what the scripts and their host call.
+// A plain stand-in for the Unity engine.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -21,7 +21,6 @@ public class Object
         GameObject copy = new() { tag = original.tag };
         copy.transform.position = position;
         copy.transform.rotation = rotation;
-        copy.transform.localScale = original.transform.localScale;
         foreach (Component component in original.components.Skip(1))
         {
             Component added = copy.Add((Component)Activator.CreateInstance(component.GetType()));
@@ -91,8 +90,7 @@ public class Transform : Component
 
     public void Rotate(Vector3 axis, float angle)
     {
-        Numerics.Vector3 unit = Numerics.Vector3.Normalize(new(axis.x, axis.y, axis.z));
-        rotation = rotation * Quaternion.From(Numerics.Quaternion.CreateFromAxisAngle(unit, angle * MathF.PI / 180));
+        rotation = rotation * Quaternion.From(Numerics.Quaternion.CreateFromAxisAngle(new(axis.x, axis.y, axis.z), angle * MathF.PI / 180));
     }
 }
 

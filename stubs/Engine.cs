@@ -1,4 +1,4 @@
-// A plain stand-in for the Unity engine: only what the scripts and their host call.
+// A plain stand-in for the Unity engine.
 using System;
 using System.Collections.Generic;
 using System.Linq;

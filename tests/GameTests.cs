@@ -18,8 +18,12 @@ public class GameTests
 
     static T Make<T>(string tag = "Untagged") where T : Component, new() => new GameObject { tag = tag }.AddComponent<T>();
     static void Send(Component script, string message, object value = null) => script.gameObject.SendMessage(message, value);
-    static void Step(Component script) => Send(script, "FixedUpdate");
-    static void Touch(Component body, string tag) => Send(body, "OnCollisionEnter", new Collision { gameObject = new GameObject { tag = tag } });
+    static void Step(Component script)
+    {
+        Send(script, "Update");
+        Send(script, "FixedUpdate");
+    }
+    static void Touch(Component body, string tag) => Send(body, "OnCollisionEnter", new Collision { gameObject = new() { tag = tag } });
 
     static T Set<T>(T script, string field, object value)
     {
@@ -53,17 +57,21 @@ public class GameTests
     public void PlayerRunsAlongItsFacingAndJumpsOnceUntilItTouchesGround()
     {
         Karakterhareket player = Player();
+        Animator animator = player.GetComponent<Animator>();
         player.transform.Rotate(Vector3.up, 90);
         Input.axes["Vertical"] = 1;
         Input.axes["Horizontal"] = 1;
         Input.buttonsDown.Add("Jump");
+        Send(player, "Update");
+        Input.buttonsDown.Clear();
         Step(player);
-        Assert.True(player.GetComponent<Animator>().GetBool("run"));
+        Assert.True(animator.GetBool("run") && animator.GetBool("jump"));
         Input.axes["Vertical"] = 0;
+        Input.buttonsDown.Add("Jump");
         Step(player);
         Touch(player, "sola");
         Step(player);
-        Assert.False(player.GetComponent<Animator>().GetBool("run"));
+        Assert.False(animator.GetBool("run"));
         Assert.True(player.transform.position == new Vector3(0.0883883f, 0, -0.3383883f));
         Assert.True(player.GetComponent<Rigidbody>().velocity == new Vector3(-15, 2, 0));
     }
@@ -80,7 +88,7 @@ public class GameTests
 
     static Pursuit[] Spawn(Transform wall)
     {
-        GameObject prefab = new GameObject { tag = "Opponent" };
+        GameObject prefab = new() { tag = "Opponent" };
         prefab.AddComponent<NavMeshAgent>();
         prefab.AddComponent<Animator>();
         Set(prefab.AddComponent<Pursuit>(), "wall", wall);
@@ -193,8 +201,10 @@ public class GameTests
         Input.mousePosition = new(150, 75, 0);
         Step(line);
         Input.buttonsDown.Add("Fire2");
-        Step(line);
+        Send(line, "Update");
         Input.buttonsDown.Clear();
+        Step(line);
+        Assert.Equal(0, line.positionCount);
         Step(line);
         Input.mousePosition = new();
         Step(line);
