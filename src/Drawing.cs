@@ -41,8 +41,7 @@ public class Drawing : MonoBehaviour
         // nothing.
         if (Physics.Raycast(ray, out RaycastHit hit, 100))
         {
-            Vector3 point = hit.point;
-            points.Add(point);
+            points.Add(hit.point);
 
             // The count must be set before SetPositions, or extra points are dropped.
             lineRenderer.positionCount = points.Count;
