@@ -8,14 +8,14 @@ public class HalfDonut : MonoBehaviour
     private float speed = 2f; // speed at which to oscillate.
     [SerializeField]
     private float direction = 1f; // Change to -1f for opposite rotation.
-    private Quaternion startPos;
+    private Quaternion startRotation;
     void Start()
     {
-        startPos = transform.rotation; // The start position.
+        startRotation = transform.rotation; // The start rotation.
     }
     void Update()
     {
-        Quaternion temp = startPos;
+        Quaternion temp = startRotation;
         // This edits a raw quaternion component, not an angle, so delta is not in degrees.
         temp.x += (direction * (delta * Mathf.Sin(Time.time * speed)));
         transform.rotation = temp; // angle with the X between -d to + d
